@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
 
@@ -747,5 +752,211 @@ namespace DMM_Viewer2
             GraphSecYScaleHighScaleTextBox.Enabled = false;
 
         }
+            const string DateTimeFormat = "yyyy/MM/dd HH:mm:ss";
+        const string TimeFormat = "HH:mm:ss";
+        const string NumericFormat = "0";
+        const int SecFunctionOff = 6;
+        static readonly string[] FunctionUnit = { "V", "V", "A", "A", "Ohm", "Hz" };
+        // Full scale of fixed range 0 and the number of fixed ranges, per function; FREQ has AUTO only.
+        static readonly double[] RangeBase = { 0.1, 0.1, 0.01, 0.01, 100, 0 };
+        static readonly int[] RangeCount = { 5, 5, 4, 4, 7, 0 };
+
+        long Stopwatch_Frequency;
+        bool Stopwatch_IsHighResolution;
+        bool Timer_IsHighResolution;
+        int GetTimeModeFlag;
+        Graphics DisplayGraph;
+        internal DataTable MeasureTable, MeasureTableCol;
+        internal _DisplayParameter_[] DisplayParameter = new _DisplayParameter_[2];
+        internal _SetupParameter_ SetupParameter;
+
+        public Form1()
+        {
+            InitializeComponent();
+        }
+
+        string GetOS()
+        {
+            return Environment.OSVersion.ToString();
+        }
+
+        DataTable GetTable()
+        {
+            var table = new DataTable();
+            foreach (string name in new[] { "No", "Time", "Primary", "Unit", "Secondary", "Unit2" }) table.Columns.Add(name);
+            return table;
+        }
+
+        /// <summary>
+        /// Fills each channel's range list for its function and enables only the controls that apply.
+        /// </summary>
+        void AllFunctionDisplayChange()
+        {
+            FunctionDisplayChange(0, PriRangeComboBox, PriAutoOnceButton, PriInputRComboBox);
+            FunctionDisplayChange(1, SecRangeComboBox, SecAutoOnceButton, SecInputRComboBox);
+        }
+
+        void FunctionDisplayChange(int ch, ComboBox range, Button autoOnce, ComboBox inputR)
+        {
+            int f = DisplayParameter[ch].Function;
+            bool on = f != SecFunctionOff;
+            foreach (Control row in range.Parent.Parent.Controls) if (row != range.Parent) row.Enabled = on;
+            if (on)
+            {
+                var items = new List<string> { "AUTO" };
+                for (int k = 0; k < RangeCount[f]; k++) items.Add(SiScale(RangeBase[f] * Math.Pow(10, k), out string prefix).ToString("0") + prefix + FunctionUnit[f]);
+                range.Items.Clear();
+                range.Items.AddRange(items.ToArray());
+                range.SelectedIndex = DisplayParameter[ch].RangeIndex;
+            }
+            range.Enabled = autoOnce.Enabled = on && f != 5;
+            inputR.Enabled = on && f == 0;
+        }
+
+        /// <summary>
+        /// The value in units of its SI prefix (m, k...), which is given out.
+        /// </summary>
+        static double SiScale(double value, out string prefix)
+        {
+            int e = value == 0 ? 0 : Math.Max(-4, Math.Min(4, (int)Math.Floor(Math.Log10(Math.Abs(value)) / 3)));
+            prefix = "pnum kMGT".Substring(e + 4, 1).Trim();
+            return value / Math.Pow(1000, e);
+        }
+
+        void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        void DispModeToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void DisplayMinMaxCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void DisplayPictureBox_Paint(object sender, PaintEventArgs e) { }
+        void GraphPriXScaleAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void GraphPriYScaleAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void GraphPriYScaleHighScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void GraphPriYScaleHighScaleTextBox_Leave(object sender, EventArgs e) { }
+        void GraphPriYScaleLowScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void GraphPriYScaleLowScaleTextBox_Leave(object sender, EventArgs e) { }
+        void GraphRecentBufferSizeNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void GraphRecentRadioButton_CheckedChanged(object sender, EventArgs e) { }
+        void GraphSecYScaleAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void GraphSecYScaleHighScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void GraphSecYScaleHighScaleTextBox_Leave(object sender, EventArgs e) { }
+        void GraphSecYScaleLowScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void GraphSecYScaleLowScaleTextBox_Leave(object sender, EventArgs e) { }
+        void GraphTimeDispToolStripButton_Click(object sender, EventArgs e) { }
+        void GraphTimeDispToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
+        void GraphXScaleHighScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void GraphXScaleHighScaleTextBox_Leave(object sender, EventArgs e) { }
+        void GraphXScaleLowScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void GraphXScaleLowScaleTextBox_Leave(object sender, EventArgs e) { }
+        void HighLimitTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void HighLimitTextBox_Leave(object sender, EventArgs e) { }
+        void HisPanXToolStripButton_Click(object sender, EventArgs e) { }
+        void HisPanXToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
+        void HisPriXCursorToolStripButton_Click(object sender, EventArgs e) { }
+        void HisPriXCursorToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
+        void HisZoomOutToolStripButton_Click(object sender, EventArgs e) { }
+        void HisZoomXToolStripButton_Click(object sender, EventArgs e) { }
+        void HisZoomXToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
+        void HistogramBinsNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void HistogramRecentBufferSizeNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void LogAtTimeRadioButton_CheckedChanged(object sender, EventArgs e) { }
+        void LogCountNameRadioButton_CheckedChanged(object sender, EventArgs e) { }
+        void LogDurationHourNumericUpDown_Leave(object sender, EventArgs e) { }
+        void LogDurationHourNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void LogDurationMinNumericUpDown_Leave(object sender, EventArgs e) { }
+        void LogDurationMinNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void LogDurationRadioButton_CheckedChanged(object sender, EventArgs e) { }
+        void LogDurationSecNumericUpDown_Leave(object sender, EventArgs e) { }
+        void LogDurationSecNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void LogExtTriggerRadioButton_CheckedChanged(object sender, EventArgs e) { }
+        void LogIMMRadioButton_CheckedChanged(object sender, EventArgs e) { }
+        void LogIntervalHourNumericUpDown_Leave(object sender, EventArgs e) { }
+        void LogIntervalHourNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void LogIntervalMinNumericUpDown_Leave(object sender, EventArgs e) { }
+        void LogIntervalMinNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void LogIntervalSecNumericUpDown_Leave(object sender, EventArgs e) { }
+        void LogIntervalSecNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void LogManualNameRadioButton_CheckedChanged(object sender, EventArgs e) { }
+        void LogManualRadioButton_CheckedChanged(object sender, EventArgs e) { }
+        void LogOpenFileToolStripButton_Click(object sender, EventArgs e) { }
+        void LogSampCountNumericUpDown_Leave(object sender, EventArgs e) { }
+        void LogSampCountNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void LogSampCountRadioButton_CheckedChanged(object sender, EventArgs e) { }
+        void LogStartDateDateTimePicker_ValueChanged(object sender, EventArgs e) { }
+        void LogTimeNameRadioButton_CheckedChanged(object sender, EventArgs e) { }
+        void LogViewFirstPageToolStripButton_Click(object sender, EventArgs e) { }
+        void LogViewLastPageToolStripButton_Click(object sender, EventArgs e) { }
+        void LogViewNextPageToolStripButton_Click(object sender, EventArgs e) { }
+        void LogViewPageMaxNumberToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void LogViewPageToolStripTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void LogViewPageToolStripTextBox_Leave(object sender, EventArgs e) { }
+        void LogViewPrevPageToolStripButton_Click(object sender, EventArgs e) { }
+        void LowLimitTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void LowLimitTextBox_Leave(object sender, EventArgs e) { }
+        void MathFunctionComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void MinMaxReStartButton_Click(object sender, EventArgs e) { }
+        void PanXToolStripButton_Click(object sender, EventArgs e) { }
+        void PanXToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
+        void PriAutoOnceButton_Click(object sender, EventArgs e) { }
+        void PriAutoZeroComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void PriFilterCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void PriFilterCountNumericUpDown_Leave(object sender, EventArgs e) { }
+        void PriFilterCountNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void PriFilterTypeComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void PriFunctionComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void PriInputRComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void PriRangeComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void PriRelativeAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void PriRelativeCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void PriRelativeValueTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void PriRelativeValueTextBox_Leave(object sender, EventArgs e) { }
+        void PriSpeedComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void PriTrigAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void PriTrigDelayTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void PriTrigDelayTextBox_Leave(object sender, EventArgs e) { }
+        void PriXCursorToolStripButton_Click(object sender, EventArgs e) { }
+        void PriXCursorToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
+        void SaveFileNameTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void SaveFileNameTextBox_Leave(object sender, EventArgs e) { }
+        void SaveFileNameTextBox_MouseEnter(object sender, EventArgs e) { }
+        void SaveFileNameTextBox_TextChanged(object sender, EventArgs e) { }
+        void SecAutoOnceButton_Click(object sender, EventArgs e) { }
+        void SecAutoZeroComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void SecFilterCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void SecFilterCountNumericUpDown_Leave(object sender, EventArgs e) { }
+        void SecFilterCountNumericUpDown_ValueChanged(object sender, EventArgs e) { }
+        void SecFilterTypeComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void SecFunctionComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void SecInputRComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void SecRangeComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void SecRelativeAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void SecRelativeCheckBox_CheckedChanged(object sender, EventArgs e) { }
+        void SecRelativeValueTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void SecRelativeValueTextBox_Leave(object sender, EventArgs e) { }
+        void SecSpeedComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void SecTrigDelayTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
+        void SecTrigDelayTextBox_Leave(object sender, EventArgs e) { }
+        void ValueDisplayModeToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void ZoomOutToolStripButton_Click(object sender, EventArgs e) { }
+        void ZoomXToolStripButton_Click(object sender, EventArgs e) { }
+        void ZoomXToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
+        void connectToolStripMenuItem_Click(object sender, EventArgs e) { }
+        void dBmRefOhmComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
+        void dataLogToolStripMenuItem_Click(object sender, EventArgs e) { }
+        void loadToolStripMenuItem_Click(object sender, EventArgs e) { }
+        void saveToolStripMenuItem_Click(object sender, EventArgs e) { }
+        void scatterGraph1_AfterMoveCursor(object sender, AfterMoveXYCursorEventArgs e) { }
+        void scatterGraph1_Pan(object sender, ActionEventArgs e) { }
+        void scatterGraph1_Zoom(object sender, ActionEventArgs e) { }
+        void timer1_Tick(object sender, EventArgs e) { }
+        void timer2_Tick(object sender, EventArgs e) { }
+        void toolStripStartButton_Click(object sender, EventArgs e) { }
+        void toolStripStopButton_Click(object sender, EventArgs e) { }
+        void waveformGraph1_AfterMoveCursor(object sender, AfterMoveXYCursorEventArgs e) { }
+        void waveformGraph1_Pan(object sender, ActionEventArgs e) { }
+        void waveformGraph1_XAxisRangeChanged(object sender, XAxisEventArgs e) { }
+        void waveformGraph1_Zoom(object sender, ActionEventArgs e) { }
     }
 }
