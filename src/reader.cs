@@ -55,9 +55,8 @@ struct _DisplayParameter_
     public String OriginalUintString;
 }
 /// <summary>
-/// Instrument setup for the primary and secondary channels. Every field is an int, including the
-/// null values, delays and comparator limits, so fractional readings must be converted before they
-/// are stored here.
+/// Instrument setup for the primary and secondary channels. The null values and comparator limits
+/// are doubles; every other field is an int, the trigger delays in milliseconds.
 /// </summary>
 struct _SetupParameter_
 {
@@ -94,8 +93,8 @@ struct _SetupParameter_
     // Ratio-Nullconfig
     public int PriNullState;				// 親側NullState
     public int SecNullState;				// 子側NullState
-    public int PriNullValue;				// 親側NullValue
-    public int SecNullValue;				// 子側NullValue
+    public double PriNullValue;				// 親側NullValue
+    public double SecNullValue;				// 子側NullValue
     public int PriNullValueOnce;			// 親側NullValueOneTime
     public int SecNullValueOnce;			// 子側NullValueOneTime
 
@@ -107,8 +106,8 @@ struct _SetupParameter_
     public int dBmRefIndex;					// ref rf
 
     // コンパレータ状態
-    public int CompLowValue;
-    public int CompHighValue;
+    public double CompLowValue;
+    public double CompHighValue;
 
     // フィルタ部
     // 1ch
