@@ -7,11 +7,6 @@ using System.Net.Sockets;
 
 namespace NationalInstruments.VisaNS
 {
-    public class VisaException : Exception
-    {
-        public VisaException(string message) : base(message) { }
-    }
-
     public class ResourceManager
     {
         static readonly ResourceManager local = new ResourceManager();
@@ -21,14 +16,14 @@ namespace NationalInstruments.VisaNS
         public string[] FindResources(string expression)
         {
             string[] found = (Environment.GetEnvironmentVariable("VISA_RESOURCES") ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-            if (found.Length == 0) throw new VisaException("No instrument found.");
+            if (found.Length == 0) throw new IOException("No instrument found.");
             return found;
         }
 
         public MessageBasedSession Open(string resourceName)
         {
             string[] part = resourceName.Split(new[] { "::" }, StringSplitOptions.None);
-            if (part.Length != 4 || !part[0].StartsWith("TCPIP") || part[3] != "SOCKET") throw new VisaException("Not a socket resource: " + resourceName);
+            if (part.Length != 4 || !part[0].StartsWith("TCPIP") || part[3] != "SOCKET") throw new IOException("Not a socket resource: " + resourceName);
             return new MessageBasedSession(part[1], int.Parse(part[2]));
         }
     }
@@ -46,12 +41,11 @@ namespace NationalInstruments.VisaNS
             writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
         }
 
-        /// <summary>Milliseconds a read waits.</summary>
         public int Timeout { get => client.ReceiveTimeout; set => client.ReceiveTimeout = value; }
 
         public void Write(string command) => writer.WriteLine(command);
 
-        public string ReadString() => reader.ReadLine() ?? throw new VisaException("The session was closed.");
+        public string ReadString() => reader.ReadLine() ?? throw new IOException("The session was closed.");
 
         public string Query(string command)
         {
