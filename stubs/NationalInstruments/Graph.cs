@@ -26,8 +26,7 @@ namespace NationalInstruments.UI
     public class Range
     {
         public Range(double minimum, double maximum) { Minimum = minimum; Maximum = maximum; }
-        public double Minimum { get; }
-        public double Maximum { get; }
+        public readonly double Minimum, Maximum;
     }
 
     public class GraphItem
@@ -113,15 +112,13 @@ namespace NationalInstruments.UI
 
     public class XAxisEventArgs : EventArgs
     {
-        public XAxisEventArgs(XAxis xAxis) { XAxis = xAxis; }
-        public XAxis XAxis { get; }
+        public XAxis XAxis { get; internal set; }
     }
     public delegate void XAxisEventHandler(object sender, XAxisEventArgs e);
 
     public class AfterMoveXYCursorEventArgs : EventArgs
     {
-        public AfterMoveXYCursorEventArgs(XYCursor cursor) { Cursor = cursor; }
-        public XYCursor Cursor { get; }
+        public XYCursor Cursor { get; internal set; }
     }
     public delegate void AfterMoveXYCursorEventHandler(object sender, AfterMoveXYCursorEventArgs e);
 
@@ -142,7 +139,6 @@ namespace NationalInstruments.UI.WindowsForms
         {
             DoubleBuffered = true;
             BackColor = Color.Black;
-            ForeColor = Color.White;
             XAxes = new GraphItems<XAxis>(this);
             YAxes = new GraphItems<YAxis>(this);
             Plots = new GraphItems<XYPlot>(this);
@@ -166,17 +162,17 @@ namespace NationalInstruments.UI.WindowsForms
         internal void Rescale()
         {
             foreach (var axis in YAxes) axis.Fit(Plots.Where(p => p.YAxis == axis).SelectMany(p => p.YData).ToArray());
-            if (X.Fit(Plots.SelectMany(p => p.XData).ToArray())) XAxisRangeChanged?.Invoke(this, new XAxisEventArgs(X));
+            if (X.Fit(Plots.SelectMany(p => p.XData).ToArray())) XAxisRangeChanged?.Invoke(this, new XAxisEventArgs { XAxis = X });
         }
 
-        /// <summary>Back to the x range from before the first zoom or pan.</summary>
+        // Back to the x range from before the first zoom or pan.
         public void UndoZoomPan()
         {
             if (undoRange == null) return;
             X.Range = undoRange;
             X.Mode = undoMode;
             undoRange = null;
-            XAxisRangeChanged?.Invoke(this, new XAxisEventArgs(X));
+            XAxisRangeChanged?.Invoke(this, new XAxisEventArgs { XAxis = X });
         }
 
         static float Map(double value, Range range, int start, int length) => (float)(start + (value - range.Minimum) / (range.Maximum - range.Minimum) * length);
@@ -186,19 +182,15 @@ namespace NationalInstruments.UI.WindowsForms
         {
             var g = e.Graphics;
             var r = PlotArea;
-            using (var pen = new Pen(ForeColor))
-            using (var brush = new SolidBrush(ForeColor))
+            g.DrawRectangle(Pens.White, r);
+            for (int k = 0; k <= 4; k++)
             {
-                g.DrawRectangle(pen, r);
-                for (int k = 0; k <= 4; k++)
+                double x = X.Range.Minimum + k * (X.Range.Maximum - X.Range.Minimum) / 4;
+                g.DrawString(X.MajorDivisions.LabelFormat.FormatDouble(x), Font, Brushes.White, r.Left + k * r.Width / 4 - 10, r.Bottom + 3);
+                for (int a = 0; a < YAxes.Count && a < 2; a++)
                 {
-                    double x = X.Range.Minimum + k * (X.Range.Maximum - X.Range.Minimum) / 4;
-                    g.DrawString(X.MajorDivisions.LabelFormat.FormatDouble(x), Font, brush, r.Left + k * r.Width / 4 - 10, r.Bottom + 3);
-                    for (int a = 0; a < YAxes.Count && a < 2; a++)
-                    {
-                        double y = YAxes[a].Range.Minimum + k * (YAxes[a].Range.Maximum - YAxes[a].Range.Minimum) / 4;
-                        g.DrawString(y.ToString("G4"), Font, brush, a == 0 ? 2 : r.Right + 3, r.Bottom - k * r.Height / 4 - 7);
-                    }
+                    double y = YAxes[a].Range.Minimum + k * (YAxes[a].Range.Maximum - YAxes[a].Range.Minimum) / 4;
+                    g.DrawString(y.ToString("G4"), Font, Brushes.White, a == 0 ? 2 : r.Right + 3, r.Bottom - k * r.Height / 4 - 7);
                 }
             }
             g.SetClip(r);
@@ -235,7 +227,7 @@ namespace NationalInstruments.UI.WindowsForms
             if (dragged != null)
             {
                 dragged.MoveCursor(ToX(e.X));
-                AfterMoveCursor?.Invoke(this, new AfterMoveXYCursorEventArgs(dragged));
+                AfterMoveCursor?.Invoke(this, new AfterMoveXYCursorEventArgs { Cursor = dragged });
             }
             else if (InteractionMode == GraphInteractionModes.PanX)
             {
@@ -263,7 +255,7 @@ namespace NationalInstruments.UI.WindowsForms
             if (undoRange == null) { undoRange = X.Range; undoMode = X.Mode; }
             X.Mode = AxisMode.Fixed;
             X.Range = range;
-            XAxisRangeChanged?.Invoke(this, new XAxisEventArgs(X));
+            XAxisRangeChanged?.Invoke(this, new XAxisEventArgs { XAxis = X });
         }
     }
 
