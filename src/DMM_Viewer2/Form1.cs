@@ -4,6 +4,7 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
 
@@ -756,10 +757,15 @@ namespace DMM_Viewer2
         const string TimeFormat = "HH:mm:ss";
         const string NumericFormat = "0";
         const int SecFunctionOff = 6;
-        static readonly string[] FunctionUnit = { "V", "V", "A", "A", "Ohm", "Hz" };
+        const double OverRange = 9.9E+37;
+        static readonly string[] FunctionUnit = { "V", "V", "A", "A", "Ohm", "Hz", "" };
         // Full scale of fixed range 0 and the number of fixed ranges, per function; FREQ has AUTO only.
         static readonly double[] RangeBase = { 0.1, 0.1, 0.01, 0.01, 100, 0 };
         static readonly int[] RangeCount = { 5, 5, 4, 4, 7, 0 };
+        static readonly double[] SampleTimes = { 0.1, 0.5, 1.0 };
+        static readonly double[] dBmRefOhm = { 50, 75, 600 };
+        static readonly string[] SettingCommands = { "FUNC", "RANG", "SPEED", "AZER", "INPR", "TDEL" };
+        static CultureInfo Eng => new CultureInfo(Global.EngCode);
 
         long Stopwatch_Frequency;
         bool Stopwatch_IsHighResolution;
@@ -769,10 +775,34 @@ namespace DMM_Viewer2
         internal DataTable MeasureTable, MeasureTableCol;
         internal _DisplayParameter_[] DisplayParameter = new _DisplayParameter_[2];
         internal _SetupParameter_ SetupParameter;
+        MessageBasedSession Session;
+        readonly System.Diagnostics.Stopwatch MeasureStopwatch = new System.Diagnostics.Stopwatch();
+        readonly List<double>[] FilterBuffer = { new List<double>(), new List<double>() };
+        internal readonly List<double>[] GraphData = { new List<double>(), new List<double>() };
+        internal double MinValue, MaxValue;
+        internal string Judge = "";
+        internal int PageNumber = 1;
+        object[] LastRow;
+        StreamWriter LogWriter;
+        int LogTicks, LogCount;
 
         public Form1()
         {
             InitializeComponent();
+            for (int ch = 0; ch < 2; ch++)
+            {
+                DisplayParameter[ch].SampleTime = SampleTimes[0];
+                DisplayParameter[ch].AutoZero = true;
+                DisplayParameter[ch].FilterCount = (int)PriFilterCountNumericUpDown.Value;
+            }
+            SetupParameter.CompHighValue = 1;
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            toolStripStopButton_Click(this, e);
+            Session?.Dispose();
+            base.OnFormClosed(e);
         }
 
         string GetOS()
@@ -787,9 +817,11 @@ namespace DMM_Viewer2
             return table;
         }
 
-        /// <summary>
-        /// Fills each channel's range list for its function and enables only the controls that apply.
-        /// </summary>
+        void ShowError(string message)
+        {
+            MessageBox.Show(message, Global.ErrorMessageCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         void AllFunctionDisplayChange()
         {
             FunctionDisplayChange(0, PriRangeComboBox, PriAutoOnceButton, PriInputRComboBox);
@@ -813,9 +845,6 @@ namespace DMM_Viewer2
             inputR.Enabled = on && f == 0;
         }
 
-        /// <summary>
-        /// The value in units of its SI prefix (m, k...), which is given out.
-        /// </summary>
         static double SiScale(double value, out string prefix)
         {
             int e = value == 0 ? 0 : Math.Max(-4, Math.Min(4, (int)Math.Floor(Math.Log10(Math.Abs(value)) / 3)));
@@ -823,140 +852,757 @@ namespace DMM_Viewer2
             return value / Math.Pow(1000, e);
         }
 
+        string BaseUnit(int ch)
+        {
+            return ch == 0 && SetupParameter.MathFunction == 1 ? "dBm" : FunctionUnit[DisplayParameter[ch].Function];
+        }
+
+        // 計器との接続
+        void connectToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string identity = null;
+            if (Session != null)
+            {
+                toolStripStopButton_Click(sender, e);
+                Session.Dispose();
+                Session = null;
+            }
+            else
+            {
+                try
+                {
+                    var resourceManager = ResourceManager.GetLocalManager();
+                    Session = resourceManager.Open(resourceManager.FindResources("?*INSTR")[0]);
+                    identity = Session.Query("*IDN?");
+                    for (int ch = 0; ch < 2; ch++) foreach (string command in SettingCommands) Send(ch, command);
+                }
+                catch (Exception ex)
+                {
+                    Session?.Dispose();
+                    Session = null;
+                    ShowError(ex.Message);
+                }
+            }
+            Text = Session == null ? "DMM_Viewer2" : "DMM_Viewer2 - " + identity;
+            connectToolStripMenuItem.Checked = MeasureToolStrip.Enabled = InstrumentControl.Enabled = Session != null;
+        }
+
+        void Send(int ch, string command)
+        {
+            var p = DisplayParameter[ch];
+            string value = command == "FUNC" ? (p.Function == SecFunctionOff ? "OFF" : p.Function.ToString())
+                : command == "RANG" ? (p.AutoRange ? "AUTO" : p.Range.ToString())
+                : command == "SPEED" ? p.Speed.ToString()
+                : command == "AZER" ? (p.AutoZero ? "1" : "0")
+                : command == "INPR" ? p.InputRIndex.ToString()
+                : p.TrigAuto ? "AUTO" : Math.Round(p.TrigDelay * 1000).ToString(CultureInfo.InvariantCulture);
+            Session?.Write(command + (ch + 1) + " " + value);
+            DisplayPictureBox.Invalidate();
+        }
+
+        void toolStripStartButton_Click(object sender, EventArgs e)
+        {
+            MeasureTableCol.Clear();
+            ShowPage(1);
+            foreach (var list in GraphData.Concat(FilterBuffer)) list.Clear();
+            for (int ch = 0; ch < 2; ch++) DisplayParameter[ch].ValueString = null;
+            LastRow = null;
+            MinMaxReStartButton_Click(sender, e);
+            MeasureStopwatch.Restart();
+            timer1.Start();
+            LogTicks = LogCount = 0;
+            if (dataLogToolStripMenuItem.Checked) timer2.Start();
+        }
+
+        void toolStripStopButton_Click(object sender, EventArgs e)
+        {
+            timer1.Stop();
+            MeasureStopwatch.Stop();
+            CloseLog();
+        }
+
+        void timer1_Tick(object sender, EventArgs e)
+        {
+            string[] reading = Session.Query("READ?").Split(',');
+            double time = (double)MeasureStopwatch.ElapsedTicks / Stopwatch_Frequency;
+            bool primary = Process(0, reading[0]);
+            if (reading.Length > 1) Process(1, reading[1]);
+            if (!primary) return;
+            var pri = DisplayParameter[0];
+            var sec = DisplayParameter[1];
+            if (!double.IsNaN(pri.Value))
+            {
+                MinValue = Math.Min(MinValue, pri.Value);
+                MaxValue = Math.Max(MaxValue, pri.Value);
+            }
+            Judge = Judgement(pri.Value);
+            DrawDisplay(DisplayGraph);
+            bool secondary = sec.Function != SecFunctionOff;
+            LastRow = new object[] { MeasureTableCol.Rows.Count + 1, time.ToString("0.000"), pri.ValueString, pri.UnitString, secondary ? sec.ValueString : "", secondary ? sec.UnitString : "" };
+            if (Global.MeasureDisplayMode > 0) AddRow(LastRow);
+            if (Global.MeasureDisplayMode == 1) return;
+            GraphData[0].Add(pri.Value);
+            GraphData[1].Add(secondary ? sec.Value : double.NaN);
+            PlotGraph();
+        }
+
+        // One channel's reading through settling, filter, relative and math; false while it gives no value.
+        bool Process(int ch, string raw)
+        {
+            ref _DisplayParameter_ p = ref DisplayParameter[ch];
+            if (p.FirstChangeFlag)
+            {
+                p.FirstChangeFlag = --p.FunctionChangeDelay > 0;
+                return false;
+            }
+            double v = double.Parse(raw, CultureInfo.InvariantCulture);
+            p.OriginalValueString = raw;
+            p.OriginalUintString = FunctionUnit[p.Function];
+            if (v >= OverRange)
+            {
+                p.Value = double.NaN;
+                p.ValueString = "OL";
+                p.UnitString = "";
+                return true;
+            }
+            if (p.FilterEnable)
+            {
+                var buffer = FilterBuffer[ch];
+                buffer.Add(v);
+                if (p.FilterType == 0 && buffer.Count > p.FilterCount) buffer.RemoveAt(0);
+                if (p.FilterType == 1 && buffer.Count < p.FilterCount) return false;
+                v = buffer.Average();
+                if (p.FilterType == 1) buffer.Clear();
+            }
+            if (p.RelAuto && double.IsNaN(p.RelValue))
+            {
+                p.RelValue = v;
+                (ch == 0 ? PriRelativeValueTextBox : SecRelativeValueTextBox).Text = v.ToString(Eng);
+            }
+            if (p.RelEnable) v -= p.RelValue;
+            if (ch == 0 && SetupParameter.MathFunction == 1)
+            {
+                p.Value = 10 * Math.Log10(v * v / dBmRefOhm[SetupParameter.dBmRefIndex] / 0.001);
+                p.ValueString = p.Value.ToString("0.000", CultureInfo.InvariantCulture);
+                p.UnitString = "dBm";
+                return true;
+            }
+            p.Value = v;
+            double scaled = SiScale(v, out string prefix);
+            p.ValueString = scaled.ToString(Math.Abs(scaled) >= 100 ? "0.000" : Math.Abs(scaled) >= 10 ? "0.0000" : "0.00000", CultureInfo.InvariantCulture);
+            p.UnitString = prefix + FunctionUnit[p.Function];
+            return true;
+        }
+
+        // Limit mode: LO below the low limit, HI above the high one or over range, else GO.
+        string Judgement(double value) => value < SetupParameter.CompLowValue ? "LO" : value > SetupParameter.CompHighValue || double.IsNaN(value) ? "HI" : "GO";
+
+        void DrawDisplay(Graphics g)
+        {
+            var pri = DisplayParameter[0];
+            var sec = DisplayParameter[1];
+            Func<_DisplayParameter_, string> flags = p => (p.AutoRange ? "AUTO " : "") + (p.RelEnable ? "REL " : "") + (p.FilterEnable ? "FILT " : "");
+            g.Clear(Color.Black);
+            using (var large = new Font(FontFamily.GenericMonospace, 26, FontStyle.Bold))
+            using (var small = new Font(FontFamily.GenericMonospace, 14, FontStyle.Bold))
+            {
+                g.DrawString((pri.ValueString ?? "----") + " " + pri.UnitString, large, Brushes.Lime, 4, 4);
+                g.DrawString(flags(pri) + (SetupParameter.MathFunction == 1 ? "dBm " : "") + (Global.ValueDisplayMode == 1 ? Judge : ""), Font, Brushes.Yellow, 8, 50);
+                if (sec.Function != SecFunctionOff) g.DrawString((sec.ValueString ?? "----") + " " + sec.UnitString + "  " + flags(sec), small, Brushes.Cyan, 4, 72);
+            }
+            if (Global.MinMaxDisplayFlag && MinValue <= MaxValue) g.DrawString("MIN " + MinValue.ToString("G6") + "  MAX " + MaxValue.ToString("G6") + " " + BaseUnit(0), Font, Brushes.White, 8, 110);
+        }
+
+        void DisplayPictureBox_Paint(object sender, PaintEventArgs e) => DrawDisplay(e.Graphics);
+
+        // 第一・第二チャンネルの設定
+        void FunctionChange(int ch, ComboBox comboBox)
+        {
+            DisplayParameter[ch].Function = DisplayParameter[ch].FunctionIndex = comboBox.SelectedIndex;
+            DisplayParameter[ch].RangeIndex = 0;
+            DisplayParameter[ch].FirstChangeFlag = true;
+            DisplayParameter[ch].FunctionChangeDelay = 3;
+            FilterBuffer[ch].Clear();
+            Send(ch, "FUNC");
+            AllFunctionDisplayChange();
+        }
+
+        void RangeChange(int ch, ComboBox comboBox)
+        {
+            if (comboBox.SelectedIndex < 0) return;
+            DisplayParameter[ch].RangeIndex = comboBox.SelectedIndex;
+            DisplayParameter[ch].Range = comboBox.SelectedIndex - 1;
+            DisplayParameter[ch].AutoRange = comboBox.SelectedIndex == 0;
+            Send(ch, "RANG");
+        }
+
+        void AutoOnce(int ch, ComboBox comboBox)
+        {
+            Session.Write("RANG" + (ch + 1) + " ONCE");
+            comboBox.SelectedIndex = int.Parse(Session.Query("RANG" + (ch + 1) + "?")) + 1;
+        }
+
+        void SpeedChange(int ch, ComboBox comboBox)
+        {
+            DisplayParameter[ch].Speed = DisplayParameter[ch].SpeedIndex = comboBox.SelectedIndex;
+            DisplayParameter[ch].SampleTime = SampleTimes[comboBox.SelectedIndex];
+            if (ch == 0) timer1.Interval = (int)(DisplayParameter[0].SampleTime * 1000);
+            Send(ch, "SPEED");
+        }
+
+        void AutoZeroChange(int ch, ComboBox comboBox)
+        {
+            DisplayParameter[ch].AutoZeroIndex = comboBox.SelectedIndex;
+            DisplayParameter[ch].AutoZero = comboBox.SelectedIndex == 0;
+            Send(ch, "AZER");
+        }
+
+        void InputRChange(int ch, ComboBox comboBox)
+        {
+            DisplayParameter[ch].InputRIndex = comboBox.SelectedIndex;
+            DisplayParameter[ch].InputR = comboBox.SelectedIndex == 1;
+            Send(ch, "INPR");
+        }
+
+        void TrigDelayLeave(int ch, TextBox box)
+        {
+            NumberLeave(box, ref DisplayParameter[ch].TrigDelay);
+            DisplayParameter[ch].TrigDelayBackup = DisplayParameter[ch].TrigDelay;
+            Send(ch, "TDEL");
+        }
+
+        void PriTrigAutoCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            if (PriTrigAutoCheckBox.Checked) DisplayParameter[0].TrigDelayBackup = DisplayParameter[0].TrigDelay;
+            else DisplayParameter[0].TrigDelay = DisplayParameter[0].TrigDelayBackup;
+            PriTrigDelayTextBox.Enabled = !(DisplayParameter[0].TrigAuto = PriTrigAutoCheckBox.Checked);
+            Send(0, "TDEL");
+        }
+
+        void PriFunctionComboBox_SelectedIndexChanged(object sender, EventArgs e) => FunctionChange(0, PriFunctionComboBox);
+        void SecFunctionComboBox_SelectedIndexChanged(object sender, EventArgs e) => FunctionChange(1, SecFunctionComboBox);
+        void PriRangeComboBox_SelectedIndexChanged(object sender, EventArgs e) => RangeChange(0, PriRangeComboBox);
+        void SecRangeComboBox_SelectedIndexChanged(object sender, EventArgs e) => RangeChange(1, SecRangeComboBox);
+        void PriAutoOnceButton_Click(object sender, EventArgs e) => AutoOnce(0, PriRangeComboBox);
+        void SecAutoOnceButton_Click(object sender, EventArgs e) => AutoOnce(1, SecRangeComboBox);
+        void PriSpeedComboBox_SelectedIndexChanged(object sender, EventArgs e) => SpeedChange(0, PriSpeedComboBox);
+        void SecSpeedComboBox_SelectedIndexChanged(object sender, EventArgs e) => SpeedChange(1, SecSpeedComboBox);
+        void PriAutoZeroComboBox_SelectedIndexChanged(object sender, EventArgs e) => AutoZeroChange(0, PriAutoZeroComboBox);
+        void SecAutoZeroComboBox_SelectedIndexChanged(object sender, EventArgs e) => AutoZeroChange(1, SecAutoZeroComboBox);
+        void PriInputRComboBox_SelectedIndexChanged(object sender, EventArgs e) => InputRChange(0, PriInputRComboBox);
+        void SecInputRComboBox_SelectedIndexChanged(object sender, EventArgs e) => InputRChange(1, SecInputRComboBox);
+        void PriTrigDelayTextBox_Leave(object sender, EventArgs e) => TrigDelayLeave(0, PriTrigDelayTextBox);
+        void SecTrigDelayTextBox_Leave(object sender, EventArgs e) => TrigDelayLeave(1, SecTrigDelayTextBox);
+        void PriTrigDelayTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, PriTrigDelayTextBox_Leave);
+        void SecTrigDelayTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, SecTrigDelayTextBox_Leave);
+
+        // 数値入力
+        // Lets through digits, . - + E e and Backspace; Enter applies as Leave does.
+        void NumberKey(KeyPressEventArgs e, EventHandler leave)
+        {
+            e.Handled = !char.IsDigit(e.KeyChar) && ".-+Ee\b".IndexOf(e.KeyChar) < 0;
+            if (e.KeyChar == '\r') leave(this, e);
+        }
+
+        // Text that does not parse or is not valid: the error box, and the earlier value back.
+        bool NumberLeave(TextBox box, ref double value, Func<double, bool> valid = null)
+        {
+            if (double.TryParse(box.Text, NumberStyles.Float, Eng, out double parsed) && (valid == null || valid(parsed)))
+            {
+                value = parsed;
+                return true;
+            }
+            ShowError("Not a valid value: " + box.Text);
+            box.Text = value.ToString(Eng);
+            return false;
+        }
+
+        // 相対・フィルタ・演算・リミット
+        void RelativeValueLeave(int ch, TextBox box)
+        {
+            NumberLeave(box, ref DisplayParameter[ch].RelValueBackup);
+            DisplayParameter[ch].RelValue = DisplayParameter[ch].RelValueBackup;
+        }
+
+        // Auto: the next reading becomes RelValue; the manual value waits in RelValueBackup until unchecked.
+        void RelativeAuto(int ch, CheckBox checkBox, TextBox box)
+        {
+            DisplayParameter[ch].RelAuto = checkBox.Checked;
+            DisplayParameter[ch].RelValue = checkBox.Checked ? double.NaN : DisplayParameter[ch].RelValueBackup;
+            box.Text = DisplayParameter[ch].RelValueBackup.ToString(Eng);
+            box.Enabled = !checkBox.Checked;
+        }
+
+        void FilterChange(int ch, CheckBox checkBox, ComboBox type, NumericUpDown count)
+        {
+            DisplayParameter[ch].FilterEnable = checkBox.Checked;
+            DisplayParameter[ch].FilterType = type.SelectedIndex;
+            DisplayParameter[ch].FilterCount = (int)count.Value;
+            FilterBuffer[ch].Clear();
+            DisplayPictureBox.Invalidate();
+        }
+
+        void PriRelativeCheckBox_CheckedChanged(object sender, EventArgs e) => DisplayParameter[0].RelEnable = PriRelativeCheckBox.Checked;
+        void SecRelativeCheckBox_CheckedChanged(object sender, EventArgs e) => DisplayParameter[1].RelEnable = SecRelativeCheckBox.Checked;
+        void PriRelativeValueTextBox_Leave(object sender, EventArgs e) => RelativeValueLeave(0, PriRelativeValueTextBox);
+        void SecRelativeValueTextBox_Leave(object sender, EventArgs e) => RelativeValueLeave(1, SecRelativeValueTextBox);
+        void PriRelativeValueTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, PriRelativeValueTextBox_Leave);
+        void SecRelativeValueTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, SecRelativeValueTextBox_Leave);
+        void PriRelativeAutoCheckBox_CheckedChanged(object sender, EventArgs e) => RelativeAuto(0, PriRelativeAutoCheckBox, PriRelativeValueTextBox);
+        void SecRelativeAutoCheckBox_CheckedChanged(object sender, EventArgs e) => RelativeAuto(1, SecRelativeAutoCheckBox, SecRelativeValueTextBox);
+        void PriFilterCheckBox_CheckedChanged(object sender, EventArgs e) => FilterChange(0, PriFilterCheckBox, PriFilterTypeComboBox, PriFilterCountNumericUpDown);
+        void SecFilterCheckBox_CheckedChanged(object sender, EventArgs e) => FilterChange(1, SecFilterCheckBox, SecFilterTypeComboBox, SecFilterCountNumericUpDown);
+        void PriFilterTypeComboBox_SelectedIndexChanged(object sender, EventArgs e) => PriFilterCheckBox_CheckedChanged(sender, e);
+        void SecFilterTypeComboBox_SelectedIndexChanged(object sender, EventArgs e) => SecFilterCheckBox_CheckedChanged(sender, e);
+        void PriFilterCountNumericUpDown_ValueChanged(object sender, EventArgs e) => PriFilterCheckBox_CheckedChanged(sender, e);
+        void SecFilterCountNumericUpDown_ValueChanged(object sender, EventArgs e) => SecFilterCheckBox_CheckedChanged(sender, e);
+        void PriFilterCountNumericUpDown_Leave(object sender, EventArgs e) => PriFilterCheckBox_CheckedChanged(sender, e);
+        void SecFilterCountNumericUpDown_Leave(object sender, EventArgs e) => SecFilterCheckBox_CheckedChanged(sender, e);
+
+        void MathFunctionComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SetupParameter.MathFunction = MathFunctionComboBox.SelectedIndex;
+            DisplayPictureBox.Invalidate();
+        }
+
+        void dBmRefOhmComboBox_SelectedIndexChanged(object sender, EventArgs e) => SetupParameter.dBmRefIndex = dBmRefOhmComboBox.SelectedIndex;
+
+        void ValueDisplayModeToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Global.ValueDisplayMode = ValueDisplayModeToolStripComboBox.SelectedIndex;
+            ThresholdToolStripStatusLabel.Text = Global.ValueDisplayMode == 1 ? "LO < " + SetupParameter.CompLowValue.ToString(Eng) + ", HI > " + SetupParameter.CompHighValue.ToString(Eng) : "";
+            DisplayPictureBox.Invalidate();
+        }
+
+        void LowLimitTextBox_Leave(object sender, EventArgs e)
+        {
+            NumberLeave(LowLimitTextBox, ref SetupParameter.CompLowValue, v => v < SetupParameter.CompHighValue);
+            ValueDisplayModeToolStripComboBox_SelectedIndexChanged(sender, e);
+        }
+
+        void HighLimitTextBox_Leave(object sender, EventArgs e)
+        {
+            NumberLeave(HighLimitTextBox, ref SetupParameter.CompHighValue, v => v > SetupParameter.CompLowValue);
+            ValueDisplayModeToolStripComboBox_SelectedIndexChanged(sender, e);
+        }
+
+        void LowLimitTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, LowLimitTextBox_Leave);
+        void HighLimitTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, HighLimitTextBox_Leave);
+
+        void DisplayMinMaxCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            Global.MinMaxDisplayFlag = DisplayMinMaxCheckBox.Checked;
+            DisplayPictureBox.Invalidate();
+        }
+
+        void MinMaxReStartButton_Click(object sender, EventArgs e)
+        {
+            MinValue = double.PositiveInfinity;
+            MaxValue = double.NegativeInfinity;
+            DisplayPictureBox.Invalidate();
+        }
+
+        // データ表
+        int PageSize => int.Parse(LogViewPageMaxNumberToolStripComboBox.Text);
+        int LastPage => Math.Max(1, (MeasureTableCol.Rows.Count + PageSize - 1) / PageSize);
+        string LogHeader => string.Join(",", MeasureTableCol.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+
+        void ShowPage(int page)
+        {
+            PageNumber = Math.Max(1, Math.Min(page, LastPage));
+            MeasureTable.Clear();
+            foreach (DataRow row in MeasureTableCol.Rows.Cast<DataRow>().Skip((PageNumber - 1) * PageSize).Take(PageSize)) MeasureTable.ImportRow(row);
+            LogViewPageToolStripTextBox.Text = PageNumber.ToString();
+        }
+
+        void AddRow(object[] row)
+        {
+            MeasureTableCol.Rows.Add(row);
+            if (PageNumber == LastPage && MeasureTable.Rows.Count < PageSize) MeasureTable.Rows.Add(row);
+            else ShowPage(LastPage);
+        }
+
+        void DispModeToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Global.MeasureDisplayMode = DispModeToolStripComboBox.SelectedIndex;
+            LogViewToolStrip.Visible = Global.MeasureDisplayMode > 0;
+            GraphRecentBufferSizeNumericUpDown.Value = Global.MeasureDisplayMode == 0 ? Global.GraphViewBufferSize : Global.GraphLogViewBufferSize;
+            DispTabControl.SelectedTab = Global.MeasureDisplayMode == 0 ? GraphTabPage : DataLogTabPage;
+        }
+
+        void LogViewPageMaxNumberToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (MeasureTableCol != null) ShowPage(1);
+        }
+
+        void LogViewFirstPageToolStripButton_Click(object sender, EventArgs e) => ShowPage(1);
+        void LogViewPrevPageToolStripButton_Click(object sender, EventArgs e) => ShowPage(PageNumber - 1);
+        void LogViewNextPageToolStripButton_Click(object sender, EventArgs e) => ShowPage(PageNumber + 1);
+        void LogViewLastPageToolStripButton_Click(object sender, EventArgs e) => ShowPage(LastPage);
+        void LogViewPageToolStripTextBox_Leave(object sender, EventArgs e) => ShowPage(int.TryParse(LogViewPageToolStripTextBox.Text, out int page) ? page : PageNumber);
+
+        void LogViewPageToolStripTextBox_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            e.Handled = !char.IsDigit(e.KeyChar) && e.KeyChar != '\b';
+            if (e.KeyChar == '\r') LogViewPageToolStripTextBox_Leave(sender, e);
+        }
+
+        void LogOpenFileToolStripButton_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new OpenFileDialog { InitialDirectory = Global.PersonalFilePath, Filter = "CSV (*.csv)|*.csv" })
+                if (dialog.ShowDialog() == DialogResult.OK) OpenLogFile(dialog.FileName);
+        }
+
+        void OpenLogFile(string path)
+        {
+            string[] lines = File.ReadAllLines(path);
+            var rows = lines.Skip(1).Select(line => line.Split(',')).ToArray();
+            if (lines.FirstOrDefault() != LogHeader || rows.Any(row => row.Length != 6))
+            {
+                ShowError("Not a data-log file: " + path);
+                return;
+            }
+            MeasureTableCol.Clear();
+            foreach (var row in rows) MeasureTableCol.Rows.Add(row);
+            ShowPage(1);
+        }
+
+        // データログ
+        void dataLogToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (Global.DataLogOptionEnable) IntervalPanel.Enabled = dataLogToolStripMenuItem.Checked = !dataLogToolStripMenuItem.Checked;
+        }
+
+        static int Seconds(NumericUpDown hour, NumericUpDown min, NumericUpDown sec) => (int)(hour.Value * 3600 + min.Value * 60 + sec.Value);
+        void LogInterval() => Global.DataLogIntervalTime = Seconds(LogIntervalHourNumericUpDown, LogIntervalMinNumericUpDown, LogIntervalSecNumericUpDown);
+        void LogDuration() => Global.DataLogDurationTime = Seconds(LogDurationHourNumericUpDown, LogDurationMinNumericUpDown, LogDurationSecNumericUpDown);
+        void LogIntervalHourNumericUpDown_ValueChanged(object sender, EventArgs e) => LogInterval();
+        void LogIntervalHourNumericUpDown_Leave(object sender, EventArgs e) => LogInterval();
+        void LogIntervalMinNumericUpDown_ValueChanged(object sender, EventArgs e) => LogInterval();
+        void LogIntervalMinNumericUpDown_Leave(object sender, EventArgs e) => LogInterval();
+        void LogIntervalSecNumericUpDown_ValueChanged(object sender, EventArgs e) => LogInterval();
+        void LogIntervalSecNumericUpDown_Leave(object sender, EventArgs e) => LogInterval();
+        void LogDurationHourNumericUpDown_ValueChanged(object sender, EventArgs e) => LogDuration();
+        void LogDurationHourNumericUpDown_Leave(object sender, EventArgs e) => LogDuration();
+        void LogDurationMinNumericUpDown_ValueChanged(object sender, EventArgs e) => LogDuration();
+        void LogDurationMinNumericUpDown_Leave(object sender, EventArgs e) => LogDuration();
+        void LogDurationSecNumericUpDown_ValueChanged(object sender, EventArgs e) => LogDuration();
+        void LogDurationSecNumericUpDown_Leave(object sender, EventArgs e) => LogDuration();
+        void LogSampCountNumericUpDown_ValueChanged(object sender, EventArgs e) => Global.DataLogSampleCount = (int)LogSampCountNumericUpDown.Value;
+        void LogSampCountNumericUpDown_Leave(object sender, EventArgs e) => LogSampCountNumericUpDown_ValueChanged(sender, e);
+
+        void FileNameMode(RadioButton radioButton, int mode)
+        {
+            if (!radioButton.Checked) return;
+            Global.SaveFileNameMode = mode;
+            SaveFileNameTextBox.Enabled = mode == 2;
+        }
+
+        void StartMode(RadioButton radioButton, int mode)
+        {
+            if (!radioButton.Checked) return;
+            Global.DataLogStartMode = mode;
+            LogStartDateDateTimePicker.Enabled = mode == 1;
+        }
+
+        void EndMode(RadioButton radioButton, int mode)
+        {
+            if (!radioButton.Checked) return;
+            Global.DataLogEndMode = mode;
+            LogSampCountNumericUpDown.Enabled = mode == 0;
+            LogDurationHourNumericUpDown.Enabled = LogDurationMinNumericUpDown.Enabled = LogDurationSecNumericUpDown.Enabled = mode == 1;
+        }
+
+        void LogCountNameRadioButton_CheckedChanged(object sender, EventArgs e) => FileNameMode(LogCountNameRadioButton, 0);
+        void LogTimeNameRadioButton_CheckedChanged(object sender, EventArgs e) => FileNameMode(LogTimeNameRadioButton, 1);
+        void LogManualNameRadioButton_CheckedChanged(object sender, EventArgs e) => FileNameMode(LogManualNameRadioButton, 2);
+        void LogIMMRadioButton_CheckedChanged(object sender, EventArgs e) => StartMode(LogIMMRadioButton, 0);
+        void LogAtTimeRadioButton_CheckedChanged(object sender, EventArgs e) => StartMode(LogAtTimeRadioButton, 1);
+        void LogExtTriggerRadioButton_CheckedChanged(object sender, EventArgs e) => StartMode(LogExtTriggerRadioButton, 2);
+        void LogStartDateDateTimePicker_ValueChanged(object sender, EventArgs e) => Global.DataLogStartTime = LogStartDateDateTimePicker.Value;
+        void LogSampCountRadioButton_CheckedChanged(object sender, EventArgs e) => EndMode(LogSampCountRadioButton, 0);
+        void LogDurationRadioButton_CheckedChanged(object sender, EventArgs e) => EndMode(LogDurationRadioButton, 1);
+        void LogManualRadioButton_CheckedChanged(object sender, EventArgs e) => EndMode(LogManualRadioButton, 2);
+
+        void SaveFileNameTextBox_KeyPress(object sender, KeyPressEventArgs e) => e.Handled = e.KeyChar != '\b' && Path.GetInvalidFileNameChars().Contains(e.KeyChar);
+        void SaveFileNameTextBox_MouseEnter(object sender, EventArgs e) => PathToolStripStatusLabel.Text = Path.Combine(Global.PersonalFilePath, Global.SaveFileName + ".csv");
+
+        void SaveFileNameTextBox_TextChanged(object sender, EventArgs e)
+        {
+            if (SaveFileNameTextBox.Text != "") Global.SaveFileName = SaveFileNameTextBox.Text;
+        }
+
+        void SaveFileNameTextBox_Leave(object sender, EventArgs e)
+        {
+            if (SaveFileNameTextBox.Text != "") return;
+            ShowError("The file name is empty.");
+            SaveFileNameTextBox.Text = Global.SaveFileName;
+        }
+
+        string LogFileName()
+        {
+            if (Global.SaveFileNameMode == 1) return "DMM_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".csv";
+            if (Global.SaveFileNameMode == 2) return Global.SaveFileName + ".csv";
+            int number = 1;
+            while (File.Exists(Path.Combine(Global.PersonalFilePath, "DMM_" + number.ToString("0000") + ".csv"))) number++;
+            return "DMM_" + number.ToString("0000") + ".csv";
+        }
+
+        // Each second: waits for the start, then writes the newest reading once per interval.
+        void timer2_Tick(object sender, EventArgs e)
+        {
+            if (LogWriter == null)
+            {
+                if (Global.DataLogStartMode == 1 && DateTime.Now < Global.DataLogStartTime) return;
+                if (Global.DataLogStartMode == 2 && Session.Query("TRG?") != "1") return;
+                string path = Path.Combine(Global.PersonalFilePath, LogFileName());
+                LogWriter = new StreamWriter(path);
+                LogWriter.WriteLine(LogHeader);
+                PathToolStripStatusLabel.Text = path;
+            }
+            if (Global.DataLogEndMode == 1 && LogTicks >= Global.DataLogDurationTime)
+            {
+                CloseLog();
+                return;
+            }
+            if (LogTicks++ % Math.Max(1, Global.DataLogIntervalTime) == 0 && LastRow != null)
+                LogWriter.WriteLine(string.Join(",", ++LogCount, DateTime.Now.ToString(DateTimeFormat), LastRow[2], LastRow[3], LastRow[4], LastRow[5]));
+            if (Global.DataLogEndMode == 0 && LogCount >= Global.DataLogSampleCount) CloseLog();
+        }
+
+        void CloseLog()
+        {
+            timer2.Stop();
+            LogWriter?.Close();
+            LogWriter = null;
+        }
+
+        // グラフ
+        void PlotGraph()
+        {
+            int start = GraphRecentRadioButton.Checked ? Math.Max(0, GraphData[0].Count - (int)GraphRecentBufferSizeNumericUpDown.Value) : 0;
+            PriWaveformPlot.PlotY(GraphData[0].Skip(start).ToArray(), start, 1);
+            SecWaveformPlot.PlotY(GraphData[1].Skip(start).ToArray(), start, 1);
+            PlotHistogram();
+        }
+
+        // Histogram of the last N primary readings: x the bin centre, y the count.
+        void PlotHistogram()
+        {
+            int n = GraphRecentRadioButton.Checked ? (int)HistogramRecentBufferSizeNumericUpDown.Value : GraphData[0].Count;
+            double[] data = GraphData[0].Skip(GraphData[0].Count - Math.Min(n, GraphData[0].Count)).Where(v => !double.IsNaN(v)).ToArray();
+            if (data.Length == 0)
+            {
+                HistogramPlot.ClearData();
+                return;
+            }
+            int bins = (int)HistogramBinsNumericUpDown.Value;
+            double min = data.Min(), width = Math.Max((data.Max() - min) / bins, double.Epsilon);
+            var counts = new double[bins];
+            foreach (double v in data) counts[Math.Min(bins - 1, (int)((v - min) / width))]++;
+            HistogramPlot.PlotXY(Enumerable.Range(0, bins).Select(i => min + (i + 0.5) * width).ToArray(), counts);
+        }
+
+        void GraphRecentRadioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            GraphRecentBufferSizeNumericUpDown.Enabled = HistogramRecentBufferSizeNumericUpDown.Enabled = GraphRecentRadioButton.Checked;
+            PlotGraph();
+        }
+
+        void GraphRecentBufferSizeNumericUpDown_ValueChanged(object sender, EventArgs e)
+        {
+            HistogramRecentBufferSizeNumericUpDown.Value = GraphRecentBufferSizeNumericUpDown.Value;
+            PlotGraph();
+        }
+
+        void HistogramRecentBufferSizeNumericUpDown_ValueChanged(object sender, EventArgs e) => PlotHistogram();
+        void HistogramBinsNumericUpDown_ValueChanged(object sender, EventArgs e) => PlotHistogram();
+
+        static void AxisAuto(CheckBox checkBox, Axis axis, TextBox low, TextBox high, double lowScale, double highScale)
+        {
+            low.Enabled = high.Enabled = !checkBox.Checked;
+            axis.Mode = checkBox.Checked ? AxisMode.AutoScaleLoose : AxisMode.Fixed;
+            if (!checkBox.Checked) axis.Range = new NationalInstruments.UI.Range(lowScale, highScale);
+        }
+
+        void ScaleLeave(TextBox box, Axis axis, ref double lowScale, ref double highScale, bool isLow)
+        {
+            double low = lowScale, high = highScale;
+            if (isLow ? NumberLeave(box, ref lowScale, v => v < high) : NumberLeave(box, ref highScale, v => v > low))
+                axis.Range = new NationalInstruments.UI.Range(lowScale, highScale);
+        }
+
+        void GraphPriXScaleAutoCheckBox_CheckedChanged(object sender, EventArgs e) => AxisAuto(GraphPriXScaleAutoCheckBox, WaveformXAxis, GraphXScaleLowScaleTextBox, GraphXScaleHighScaleTextBox, Global.GraphXScaleLowScale, Global.GraphXScaleHighScale);
+        void GraphPriYScaleAutoCheckBox_CheckedChanged(object sender, EventArgs e) => AxisAuto(GraphPriYScaleAutoCheckBox, PriWaveformYAxis, GraphPriYScaleLowScaleTextBox, GraphPriYScaleHighScaleTextBox, Global.GraphPriYScaleLowScale, Global.GraphPriYScaleHighScale);
+        void GraphSecYScaleAutoCheckBox_CheckedChanged(object sender, EventArgs e) => AxisAuto(GraphSecYScaleAutoCheckBox, SecWaveformYAxis, GraphSecYScaleLowScaleTextBox, GraphSecYScaleHighScaleTextBox, Global.GraphSecYScaleLowScale, Global.GraphSecYScaleHighScale);
+        void GraphXScaleLowScaleTextBox_Leave(object sender, EventArgs e) => ScaleLeave(GraphXScaleLowScaleTextBox, WaveformXAxis, ref Global.GraphXScaleLowScale, ref Global.GraphXScaleHighScale, true);
+        void GraphXScaleHighScaleTextBox_Leave(object sender, EventArgs e) => ScaleLeave(GraphXScaleHighScaleTextBox, WaveformXAxis, ref Global.GraphXScaleLowScale, ref Global.GraphXScaleHighScale, false);
+        void GraphPriYScaleLowScaleTextBox_Leave(object sender, EventArgs e) => ScaleLeave(GraphPriYScaleLowScaleTextBox, PriWaveformYAxis, ref Global.GraphPriYScaleLowScale, ref Global.GraphPriYScaleHighScale, true);
+        void GraphPriYScaleHighScaleTextBox_Leave(object sender, EventArgs e) => ScaleLeave(GraphPriYScaleHighScaleTextBox, PriWaveformYAxis, ref Global.GraphPriYScaleLowScale, ref Global.GraphPriYScaleHighScale, false);
+        void GraphSecYScaleLowScaleTextBox_Leave(object sender, EventArgs e) => ScaleLeave(GraphSecYScaleLowScaleTextBox, SecWaveformYAxis, ref Global.GraphSecYScaleLowScale, ref Global.GraphSecYScaleHighScale, true);
+        void GraphSecYScaleHighScaleTextBox_Leave(object sender, EventArgs e) => ScaleLeave(GraphSecYScaleHighScaleTextBox, SecWaveformYAxis, ref Global.GraphSecYScaleLowScale, ref Global.GraphSecYScaleHighScale, false);
+        void GraphXScaleLowScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, GraphXScaleLowScaleTextBox_Leave);
+        void GraphXScaleHighScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, GraphXScaleHighScaleTextBox_Leave);
+        void GraphPriYScaleLowScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, GraphPriYScaleLowScaleTextBox_Leave);
+        void GraphPriYScaleHighScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, GraphPriYScaleHighScaleTextBox_Leave);
+        void GraphSecYScaleLowScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, GraphSecYScaleLowScaleTextBox_Leave);
+        void GraphSecYScaleHighScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) => NumberKey(e, GraphSecYScaleHighScaleTextBox_Leave);
+
+        void waveformGraph1_XAxisRangeChanged(object sender, XAxisEventArgs e)
+        {
+            Global.GraphXScaleLowScale = e.XAxis.Range.Minimum;
+            Global.GraphXScaleHighScale = e.XAxis.Range.Maximum;
+            GraphXScaleLowScaleTextBox.Text = Global.GraphXScaleLowScale.ToString(Global.DecNumberFormat, Eng);
+            GraphXScaleHighScaleTextBox.Text = Global.GraphXScaleHighScale.ToString(Global.DecNumberFormat, Eng);
+        }
+
+        void waveformGraph1_AfterMoveCursor(object sender, AfterMoveXYCursorEventArgs e)
+        {
+            PriCursorValueLabel.Text = "X1: " + XCursor1.XPosition;
+            PriCursorValueTextBox.Text = XCursor1.YPosition.ToString("G6") + " " + BaseUnit(0);
+            SecCursorValueLabel.Text = "X2: " + XCursor2.XPosition;
+            SecCursorValueTextBox.Text = XCursor2.YPosition.ToString("G6") + " " + BaseUnit(1);
+        }
+
+        void scatterGraph1_AfterMoveCursor(object sender, AfterMoveXYCursorEventArgs e) => HisCursorValueLabel.Text = "X: " + HistogramCursor.XPosition.ToString("G6") + " " + BaseUnit(0) + ", count " + HistogramCursor.YPosition;
+
+        void waveformGraph1_Zoom(object sender, ActionEventArgs e)
+        {
+            ZoomOutToolStripButton.Enabled = true;
+            GraphPriXScaleAutoCheckBox.Checked = false;
+        }
+
+        void waveformGraph1_Pan(object sender, ActionEventArgs e) => waveformGraph1_Zoom(sender, e);
+
+        void ZoomOutToolStripButton_Click(object sender, EventArgs e)
+        {
+            waveformGraph1.UndoZoomPan();
+            GraphPriXScaleAutoCheckBox.Checked = WaveformXAxis.Mode == AxisMode.AutoScaleLoose;
+            ZoomOutToolStripButton.Enabled = false;
+        }
+
+        static void Mark(ToolStripButton on, params ToolStripButton[] off)
+        {
+            on.Checked = true;
+            foreach (var button in off) button.Checked = false;
+        }
+
+        void PriXCursorToolStripButton_Click(object sender, EventArgs e) => waveformGraph1.InteractionMode = GraphInteractionModes.DragCursor;
+        void PanXToolStripButton_Click(object sender, EventArgs e) => waveformGraph1.InteractionMode = GraphInteractionModes.PanX;
+        void ZoomXToolStripButton_Click(object sender, EventArgs e) => waveformGraph1.InteractionMode = GraphInteractionModes.ZoomX;
+        void PriXCursorToolStripButton_MouseUp(object sender, MouseEventArgs e) => Mark(PriXCursorToolStripButton, PanXToolStripButton, ZoomXToolStripButton);
+        void PanXToolStripButton_MouseUp(object sender, MouseEventArgs e) => Mark(PanXToolStripButton, PriXCursorToolStripButton, ZoomXToolStripButton);
+        void ZoomXToolStripButton_MouseUp(object sender, MouseEventArgs e) => Mark(ZoomXToolStripButton, PriXCursorToolStripButton, PanXToolStripButton);
+        void HisPriXCursorToolStripButton_Click(object sender, EventArgs e) => scatterGraph1.InteractionMode = GraphInteractionModes.DragCursor;
+        void HisPanXToolStripButton_Click(object sender, EventArgs e) => scatterGraph1.InteractionMode = GraphInteractionModes.PanX;
+        void HisZoomXToolStripButton_Click(object sender, EventArgs e) => scatterGraph1.InteractionMode = GraphInteractionModes.ZoomX;
+        void HisPriXCursorToolStripButton_MouseUp(object sender, MouseEventArgs e) => Mark(HisPriXCursorToolStripButton, HisPanXToolStripButton, HisZoomXToolStripButton);
+        void HisPanXToolStripButton_MouseUp(object sender, MouseEventArgs e) => Mark(HisPanXToolStripButton, HisPriXCursorToolStripButton, HisZoomXToolStripButton);
+        void HisZoomXToolStripButton_MouseUp(object sender, MouseEventArgs e) => Mark(HisZoomXToolStripButton, HisPriXCursorToolStripButton, HisPanXToolStripButton);
+        void scatterGraph1_Zoom(object sender, ActionEventArgs e) => HisZoomOutToolStripButton.Enabled = true;
+        void scatterGraph1_Pan(object sender, ActionEventArgs e) => HisZoomOutToolStripButton.Enabled = true;
+
+        void HisZoomOutToolStripButton_Click(object sender, EventArgs e)
+        {
+            scatterGraph1.UndoZoomPan();
+            HisZoomOutToolStripButton.Enabled = false;
+        }
+
+        void GraphTimeDispToolStripButton_Click(object sender, EventArgs e)
+        {
+            Global.GraphXScaleDisplayTimeFlag = !Global.GraphXScaleDisplayTimeFlag;
+            WaveformXAxis.MajorDivisions.LabelFormat = Global.GraphXScaleDisplayTimeFlag ? new FormatString(FormatStringMode.DateTime, TimeFormat) : new FormatString(FormatStringMode.Numeric, NumericFormat);
+            waveformGraph1.Invalidate();
+        }
+
+        void GraphTimeDispToolStripButton_MouseUp(object sender, MouseEventArgs e) => GraphTimeDispToolStripButton.Checked = Global.GraphXScaleDisplayTimeFlag;
+
+        // 設定の保存・読み込み
+        const string SetupFilter = "Settings (*.txt)|*.txt";
+
+        void saveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new SaveFileDialog { InitialDirectory = Global.PersonalFilePath, Filter = SetupFilter })
+                if (dialog.ShowDialog() == DialogResult.OK) SaveSetup(dialog.FileName);
+        }
+
+        void loadToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new OpenFileDialog { InitialDirectory = Global.PersonalFilePath, Filter = SetupFilter })
+                if (dialog.ShowDialog() == DialogResult.OK) LoadSetup(dialog.FileName);
+        }
+
+        void SaveSetup(string path)
+        {
+            object setup = SetupParameter;
+            for (int ch = 0; ch < 2; ch++)
+            {
+                var p = DisplayParameter[ch];
+                var values = new Dictionary<string, object>
+                {
+                    ["Function"] = p.FunctionIndex, ["FunctionOff"] = p.Function == SecFunctionOff, ["Range"] = p.RangeIndex, ["AutoRange"] = p.AutoRange,
+                    ["Speed"] = p.SpeedIndex, ["AutoZero"] = p.AutoZeroIndex, ["InputR"] = p.InputRIndex, ["TrigDelayAuto"] = p.TrigAuto,
+                    ["TrigDelayValue"] = Math.Round(p.TrigDelay * 1000), ["NullState"] = p.RelEnable, ["NullValue"] = p.RelValueBackup,
+                    ["NullValueOnce"] = p.RelAuto, ["FilterEnable"] = p.FilterEnable, ["FilterType"] = p.FilterType, ["FilterCount"] = p.FilterCount
+                };
+                foreach (var value in values)
+                {
+                    var field = typeof(_SetupParameter_).GetField((ch == 0 ? "Pri" : "Sec") + value.Key);
+                    field?.SetValue(setup, Convert.ChangeType(value.Value, field.FieldType));
+                }
+            }
+            SetupParameter = (_SetupParameter_)setup;
+            File.WriteAllLines(path, typeof(_SetupParameter_).GetFields().Select(f => f.Name + "=" + Convert.ToString(f.GetValue(setup), CultureInfo.InvariantCulture)));
+        }
+
+        // The lines back, applied to the controls, whose handlers update the channels and the meter.
+        void LoadSetup(string path)
+        {
+            object setup = new _SetupParameter_();
+            var fields = typeof(_SetupParameter_).GetFields();
+            try
+            {
+                var lines = File.ReadAllLines(path).Select(line => line.Split(new[] { '=' }, 2)).ToArray();
+                if (lines.Length != fields.Length) throw new FormatException();
+                foreach (var line in lines)
+                {
+                    var field = typeof(_SetupParameter_).GetField(line[0]);
+                    field.SetValue(setup, Convert.ChangeType(line[1], field.FieldType, CultureInfo.InvariantCulture));
+                }
+            }
+            catch (Exception)
+            {
+                ShowError("Not a settings file: " + path);
+                return;
+            }
+            SetupParameter = (_SetupParameter_)setup;
+            for (int ch = 0; ch < 2; ch++)
+            {
+                string side = ch == 0 ? "Pri" : "Sec";
+                T Control<T>(string name) => (T)GetType().GetField(side + name, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(this);
+                double Value(string name) => Convert.ToDouble(typeof(_SetupParameter_).GetField(side + name).GetValue(setup));
+                foreach (string name in new[] { "Function", "Range", "Speed", "AutoZero", "InputR", "FilterType" }) Control<ComboBox>(name + "ComboBox").SelectedIndex = (int)Value(name);
+                Control<CheckBox>("RelativeAutoCheckBox").Checked = false;
+                Control<TextBox>("RelativeValueTextBox").Text = Value("NullValue").ToString(Eng);
+                RelativeValueLeave(ch, Control<TextBox>("RelativeValueTextBox"));
+                Control<CheckBox>("RelativeCheckBox").Checked = Value("NullState") == 1;
+                Control<CheckBox>("RelativeAutoCheckBox").Checked = Value("NullValueOnce") == 1;
+                Control<CheckBox>("FilterCheckBox").Checked = Value("FilterEnable") == 1;
+                Control<NumericUpDown>("FilterCountNumericUpDown").Value = (decimal)Value("FilterCount");
+                Control<TextBox>("TrigDelayTextBox").Text = (Value("TrigDelayValue") / 1000).ToString(Eng);
+                TrigDelayLeave(ch, Control<TextBox>("TrigDelayTextBox"));
+            }
+            PriTrigAutoCheckBox.Checked = SetupParameter.PriTrigDelayAuto == 1;
+            MathFunctionComboBox.SelectedIndex = SetupParameter.MathFunction;
+            dBmRefOhmComboBox.SelectedIndex = SetupParameter.dBmRefIndex;
+            LowLimitTextBox.Text = SetupParameter.CompLowValue.ToString(Eng);
+            HighLimitTextBox.Text = SetupParameter.CompHighValue.ToString(Eng);
+            ValueDisplayModeToolStripComboBox_SelectedIndexChanged(this, EventArgs.Empty);
+        }
+
         void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Close();
         }
-
-        void DispModeToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void DisplayMinMaxCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void DisplayPictureBox_Paint(object sender, PaintEventArgs e) { }
-        void GraphPriXScaleAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void GraphPriYScaleAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void GraphPriYScaleHighScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void GraphPriYScaleHighScaleTextBox_Leave(object sender, EventArgs e) { }
-        void GraphPriYScaleLowScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void GraphPriYScaleLowScaleTextBox_Leave(object sender, EventArgs e) { }
-        void GraphRecentBufferSizeNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void GraphRecentRadioButton_CheckedChanged(object sender, EventArgs e) { }
-        void GraphSecYScaleAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void GraphSecYScaleHighScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void GraphSecYScaleHighScaleTextBox_Leave(object sender, EventArgs e) { }
-        void GraphSecYScaleLowScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void GraphSecYScaleLowScaleTextBox_Leave(object sender, EventArgs e) { }
-        void GraphTimeDispToolStripButton_Click(object sender, EventArgs e) { }
-        void GraphTimeDispToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
-        void GraphXScaleHighScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void GraphXScaleHighScaleTextBox_Leave(object sender, EventArgs e) { }
-        void GraphXScaleLowScaleTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void GraphXScaleLowScaleTextBox_Leave(object sender, EventArgs e) { }
-        void HighLimitTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void HighLimitTextBox_Leave(object sender, EventArgs e) { }
-        void HisPanXToolStripButton_Click(object sender, EventArgs e) { }
-        void HisPanXToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
-        void HisPriXCursorToolStripButton_Click(object sender, EventArgs e) { }
-        void HisPriXCursorToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
-        void HisZoomOutToolStripButton_Click(object sender, EventArgs e) { }
-        void HisZoomXToolStripButton_Click(object sender, EventArgs e) { }
-        void HisZoomXToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
-        void HistogramBinsNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void HistogramRecentBufferSizeNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void LogAtTimeRadioButton_CheckedChanged(object sender, EventArgs e) { }
-        void LogCountNameRadioButton_CheckedChanged(object sender, EventArgs e) { }
-        void LogDurationHourNumericUpDown_Leave(object sender, EventArgs e) { }
-        void LogDurationHourNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void LogDurationMinNumericUpDown_Leave(object sender, EventArgs e) { }
-        void LogDurationMinNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void LogDurationRadioButton_CheckedChanged(object sender, EventArgs e) { }
-        void LogDurationSecNumericUpDown_Leave(object sender, EventArgs e) { }
-        void LogDurationSecNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void LogExtTriggerRadioButton_CheckedChanged(object sender, EventArgs e) { }
-        void LogIMMRadioButton_CheckedChanged(object sender, EventArgs e) { }
-        void LogIntervalHourNumericUpDown_Leave(object sender, EventArgs e) { }
-        void LogIntervalHourNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void LogIntervalMinNumericUpDown_Leave(object sender, EventArgs e) { }
-        void LogIntervalMinNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void LogIntervalSecNumericUpDown_Leave(object sender, EventArgs e) { }
-        void LogIntervalSecNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void LogManualNameRadioButton_CheckedChanged(object sender, EventArgs e) { }
-        void LogManualRadioButton_CheckedChanged(object sender, EventArgs e) { }
-        void LogOpenFileToolStripButton_Click(object sender, EventArgs e) { }
-        void LogSampCountNumericUpDown_Leave(object sender, EventArgs e) { }
-        void LogSampCountNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void LogSampCountRadioButton_CheckedChanged(object sender, EventArgs e) { }
-        void LogStartDateDateTimePicker_ValueChanged(object sender, EventArgs e) { }
-        void LogTimeNameRadioButton_CheckedChanged(object sender, EventArgs e) { }
-        void LogViewFirstPageToolStripButton_Click(object sender, EventArgs e) { }
-        void LogViewLastPageToolStripButton_Click(object sender, EventArgs e) { }
-        void LogViewNextPageToolStripButton_Click(object sender, EventArgs e) { }
-        void LogViewPageMaxNumberToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void LogViewPageToolStripTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void LogViewPageToolStripTextBox_Leave(object sender, EventArgs e) { }
-        void LogViewPrevPageToolStripButton_Click(object sender, EventArgs e) { }
-        void LowLimitTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void LowLimitTextBox_Leave(object sender, EventArgs e) { }
-        void MathFunctionComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void MinMaxReStartButton_Click(object sender, EventArgs e) { }
-        void PanXToolStripButton_Click(object sender, EventArgs e) { }
-        void PanXToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
-        void PriAutoOnceButton_Click(object sender, EventArgs e) { }
-        void PriAutoZeroComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void PriFilterCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void PriFilterCountNumericUpDown_Leave(object sender, EventArgs e) { }
-        void PriFilterCountNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void PriFilterTypeComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void PriFunctionComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void PriInputRComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void PriRangeComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void PriRelativeAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void PriRelativeCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void PriRelativeValueTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void PriRelativeValueTextBox_Leave(object sender, EventArgs e) { }
-        void PriSpeedComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void PriTrigAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void PriTrigDelayTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void PriTrigDelayTextBox_Leave(object sender, EventArgs e) { }
-        void PriXCursorToolStripButton_Click(object sender, EventArgs e) { }
-        void PriXCursorToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
-        void SaveFileNameTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void SaveFileNameTextBox_Leave(object sender, EventArgs e) { }
-        void SaveFileNameTextBox_MouseEnter(object sender, EventArgs e) { }
-        void SaveFileNameTextBox_TextChanged(object sender, EventArgs e) { }
-        void SecAutoOnceButton_Click(object sender, EventArgs e) { }
-        void SecAutoZeroComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void SecFilterCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void SecFilterCountNumericUpDown_Leave(object sender, EventArgs e) { }
-        void SecFilterCountNumericUpDown_ValueChanged(object sender, EventArgs e) { }
-        void SecFilterTypeComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void SecFunctionComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void SecInputRComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void SecRangeComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void SecRelativeAutoCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void SecRelativeCheckBox_CheckedChanged(object sender, EventArgs e) { }
-        void SecRelativeValueTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void SecRelativeValueTextBox_Leave(object sender, EventArgs e) { }
-        void SecSpeedComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void SecTrigDelayTextBox_KeyPress(object sender, KeyPressEventArgs e) { }
-        void SecTrigDelayTextBox_Leave(object sender, EventArgs e) { }
-        void ValueDisplayModeToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void ZoomOutToolStripButton_Click(object sender, EventArgs e) { }
-        void ZoomXToolStripButton_Click(object sender, EventArgs e) { }
-        void ZoomXToolStripButton_MouseUp(object sender, MouseEventArgs e) { }
-        void connectToolStripMenuItem_Click(object sender, EventArgs e) { }
-        void dBmRefOhmComboBox_SelectedIndexChanged(object sender, EventArgs e) { }
-        void dataLogToolStripMenuItem_Click(object sender, EventArgs e) { }
-        void loadToolStripMenuItem_Click(object sender, EventArgs e) { }
-        void saveToolStripMenuItem_Click(object sender, EventArgs e) { }
-        void scatterGraph1_AfterMoveCursor(object sender, AfterMoveXYCursorEventArgs e) { }
-        void scatterGraph1_Pan(object sender, ActionEventArgs e) { }
-        void scatterGraph1_Zoom(object sender, ActionEventArgs e) { }
-        void timer1_Tick(object sender, EventArgs e) { }
-        void timer2_Tick(object sender, EventArgs e) { }
-        void toolStripStartButton_Click(object sender, EventArgs e) { }
-        void toolStripStopButton_Click(object sender, EventArgs e) { }
-        void waveformGraph1_AfterMoveCursor(object sender, AfterMoveXYCursorEventArgs e) { }
-        void waveformGraph1_Pan(object sender, ActionEventArgs e) { }
-        void waveformGraph1_XAxisRangeChanged(object sender, XAxisEventArgs e) { }
-        void waveformGraph1_Zoom(object sender, ActionEventArgs e) { }
     }
 }

@@ -2,24 +2,15 @@ using System;
 
 namespace DMM_Viewer2
 {
-    /// <summary>
-    /// Settings that Form1 reads and writes.
-    /// </summary>
+    // Settings that Form1 reads and writes.
     static class Global
     {
-        public static bool MenuOptionEnable = true;
-        public static bool DataLogOptionEnable = true;
-        public static bool DebugInformationFlag;
-        public static string WindowVersionString;
-        public static string PersonalFilePath;
-        public static string ErrorMessageCaption = "Error";
-        public static string DecNumberFormat = "0.000";
-        public static string EngCode = "en-US";
+        public static bool MenuOptionEnable = true, DataLogOptionEnable = true, DebugInformationFlag;
+        public static string WindowVersionString, PersonalFilePath, ErrorMessageCaption = "Error", DecNumberFormat = "0.000", EngCode = "en-US";
 
         public static int MeasureDisplayMode = 1;           // Graph=0, Data=1, DataGraph=2
         public static int ValueDisplayMode = 0;             // Value=0, Limit=1
-        public static bool MinMaxDisplayFlag;
-        public static bool DataGridViewNoViewFlag;
+        public static bool MinMaxDisplayFlag, DataGridViewNoViewFlag;
 
         // データログ
         public static int SaveFileNameMode = 0;             // 0:カウンタ番号, 1:収集時間, 2:指定
@@ -36,8 +27,7 @@ namespace DMM_Viewer2
         public static int GraphLogViewBufferSize = 100;
         public static int GraphViewBufferMaxNumber = 10000;
         public static int HistogramBinsNumber = 10;
-        public static bool GraphXScaleDisplayTimeEnable;
-        public static bool GraphXScaleDisplayTimeFlag;
+        public static bool GraphXScaleDisplayTimeEnable, GraphXScaleDisplayTimeFlag;
         public static double GraphXScaleLowScale, GraphXScaleHighScale;
         public static double GraphPriYScaleLowScale, GraphPriYScaleHighScale;
         public static double GraphSecYScaleLowScale, GraphSecYScaleHighScale;
