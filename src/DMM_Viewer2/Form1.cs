@@ -1023,6 +1023,7 @@ namespace DMM_Viewer2
             DisplayParameter[ch].FirstChangeFlag = true;
             DisplayParameter[ch].FunctionChangeDelay = 3;
             FilterBuffer[ch].Clear();
+            MinMaxReStartButton_Click(comboBox, EventArgs.Empty);
             Send(ch, "FUNC");
             AllFunctionDisplayChange();
         }
@@ -1162,7 +1163,7 @@ namespace DMM_Viewer2
         void MathFunctionComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             SetupParameter.MathFunction = MathFunctionComboBox.SelectedIndex;
-            DisplayPictureBox.Invalidate();
+            MinMaxReStartButton_Click(sender, e);
         }
 
         void dBmRefOhmComboBox_SelectedIndexChanged(object sender, EventArgs e) => SetupParameter.dBmRefIndex = dBmRefOhmComboBox.SelectedIndex;

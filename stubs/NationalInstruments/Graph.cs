@@ -44,7 +44,7 @@ namespace NationalInstruments.UI
 
     public class Divisions
     {
-        public FormatString LabelFormat { get; set; } = new FormatString(FormatStringMode.Numeric, "G5");
+        public FormatString LabelFormat { get; set; } = new FormatString(FormatStringMode.Numeric, "G6");
     }
 
     public class Axis : GraphItem
@@ -190,7 +190,7 @@ namespace NationalInstruments.UI.WindowsForms
                 for (int a = 0; a < YAxes.Count && a < 2; a++)
                 {
                     double y = YAxes[a].Range.Minimum + k * (YAxes[a].Range.Maximum - YAxes[a].Range.Minimum) / 4;
-                    g.DrawString(y.ToString("G4"), Font, Brushes.White, a == 0 ? 2 : r.Right + 3, r.Bottom - k * r.Height / 4 - 7);
+                    g.DrawString(y.ToString("G6"), Font, Brushes.White, a == 0 ? 2 : r.Right + 3, r.Bottom - k * r.Height / 4 - 7);
                 }
             }
             g.SetClip(r);
