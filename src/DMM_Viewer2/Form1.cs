@@ -753,7 +753,8 @@ namespace DMM_Viewer2
             GraphSecYScaleHighScaleTextBox.Enabled = false;
 
         }
-            const string DateTimeFormat = "yyyy/MM/dd HH:mm:ss";
+
+        const string DateTimeFormat = "yyyy/MM/dd HH:mm:ss";
         const string TimeFormat = "HH:mm:ss";
         const string NumericFormat = "0";
         const int SecFunctionOff = 6;
