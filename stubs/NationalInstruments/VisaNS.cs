@@ -41,16 +41,13 @@ namespace NationalInstruments.VisaNS
             writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
         }
 
-        public int Timeout { get => client.ReceiveTimeout; set => client.ReceiveTimeout = value; }
-
         public void Write(string command) => writer.WriteLine(command);
 
-        public string ReadString() => reader.ReadLine() ?? throw new IOException("The session was closed.");
-
+        // Write, then read the answer line; a read waits 2 s at most.
         public string Query(string command)
         {
             Write(command);
-            return ReadString();
+            return reader.ReadLine() ?? throw new IOException("The session was closed.");
         }
 
         public void Dispose() => client.Close();
