@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.IO.Ports;
-using System.Runtime.CompilerServices;
 
 using System.ComponentModel;
 using System.Drawing;
@@ -37,7 +36,6 @@ namespace DMM_Viewer2
         /// designer, so each one must be attached exactly once; attaching it again would make it
         /// run twice per event.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Form1_Load(object sender, EventArgs e)
         {
 
