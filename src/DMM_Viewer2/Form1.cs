@@ -687,12 +687,12 @@ namespace DMM_Viewer2
             if (Global.MeasureDisplayMode == 0)   // Graph=0, Data=1, DataGraph=2
             {
                 // Graph-only mode uses the graph buffer size as the upper X limit.
-                Global.GraphXScaleHighScale = (double)Global.GraphViewBufferSize;
+                Global.GraphXScaleHighScale = Global.GraphViewBufferSize;
             }
             else
             {
                 // Data and DataGraph modes use the log-view buffer size.
-                Global.GraphXScaleHighScale = (double)Global.GraphLogViewBufferSize;
+                Global.GraphXScaleHighScale = Global.GraphLogViewBufferSize;
             }
             // Numbers are written with the EngCode culture, so the decimal mark does not change
             // with the user's locale and the Leave handlers can parse it back.
